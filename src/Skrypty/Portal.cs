@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Portal : MonoBehaviour
+{
+    public Vector2 m_pozycjaTeleportacji;
+}
