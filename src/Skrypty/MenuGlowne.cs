@@ -31,8 +31,7 @@ public class MenuGlowne : MonoBehaviour
         {
             FileStream plik = File.Open(Application.persistentDataPath +
                             "/pixelmania.data", FileMode.Open);
-            BinaryFormatter binary = new BinaryFormatter();
-            Dane dane = (Dane)binary.Deserialize(plik);
+            Dane dane = JsonUtility.FromJson<Dane>(new StreamReader(plik).ReadToEnd());
             plik.Close();
             switch (dane.m_klasa)
             {
@@ -126,8 +125,9 @@ public class MenuGlowne : MonoBehaviour
         dane.m_slot15 = 0;
         dane.m_slot16 = 0;
         // ustawienie fromatera pliku i zapisanie danych w pliku
-        BinaryFormatter formater = new BinaryFormatter();
-        formater.Serialize(plik, dane);
+        StreamWriter podajnikDanych = new StreamWriter(plik);
+        podajnikDanych.Write(JsonUtility.ToJson(dane));
+        podajnikDanych.Close();
 
         // Zamkniecie pliku
         plik.Close();
@@ -178,8 +178,7 @@ public class MenuGlowne : MonoBehaviour
         {
             FileStream plik = File.Open(Application.persistentDataPath +
                             "/pixelmania.data", FileMode.Open);
-            BinaryFormatter binary = new BinaryFormatter();
-            Dane dane = (Dane)binary.Deserialize(plik);
+            Dane dane = JsonUtility.FromJson<Dane>(new StreamReader(plik).ReadToEnd());
             plik.Close();
             switch(dane.m_klasa)
             {
@@ -191,7 +190,7 @@ public class MenuGlowne : MonoBehaviour
                     }
                 case e_clasa.Czarodzej:
                     {
-                        Application.LoadLevel(2);
+                        Application.LoadLevel(1);
                         break;
                     }
                 case e_clasa.Samurai:

@@ -83,6 +83,7 @@ public class Podnoszenie : MonoBehaviour
 		if(m_czyMoznaPodniesc && Input.GetKeyDown(KeyCode.E))
         {
             int numerPrzedmiotu = m_obiektPodnoszony.GetComponent<PodnoszonyPrzedimot>().m_id;
+            m_czyStakowac = true;
             if (m_czyStakowac)
             {
                 for (int i = 0; i < m_ekwipunek.m_listaPosiadanychPrzedmiotow.Count; i++)
@@ -103,7 +104,7 @@ public class Podnoszenie : MonoBehaviour
                     }
                 }
             }
-            else if (!m_czyStakowac)
+            if (!m_czyStakowac)
             {
                 for (int i = 0; i < m_ekwipunek.m_listaPosiadanychPrzedmiotow.Count; i++)
                 {
