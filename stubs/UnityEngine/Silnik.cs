@@ -27,7 +27,7 @@ namespace UnityEngine
         // Jedna klatka: Start, FixedUpdate, krok fizyki, Update, OnGUI, potem zaplanowane zniszczenia
         public static void WykonajKlatke()
         {
-            foreach (MonoBehaviour skrypt in Skrypty())
+            foreach (MonoBehaviour skrypt in Aktywne<MonoBehaviour>())
             {
                 if (!skrypt.m_wystartowany)
                 {
@@ -59,14 +59,15 @@ namespace UnityEngine
             return t != null && (t.gameObject == przodek || JestPotomkiem(t.parent, przodek));
         }
 
-        static List<MonoBehaviour> Skrypty()
+        // Komponenty typu T na obiektach aktywnych w hierarchii
+        static List<T> Aktywne<T>()
         {
-            return Scena.Where(g => g.activeInHierarchy).SelectMany(g => g.m_komponenty.OfType<MonoBehaviour>()).ToList();
+            return Scena.Where(g => g.activeInHierarchy).SelectMany(g => g.m_komponenty.OfType<T>()).ToList();
         }
 
         static void Rozeslij(string metoda)
         {
-            foreach (MonoBehaviour skrypt in Skrypty())
+            foreach (MonoBehaviour skrypt in Aktywne<MonoBehaviour>())
             {
                 if (skrypt.m_wystartowany && skrypt.gameObject.activeInHierarchy && Scena.Contains(skrypt.gameObject))
                 {
@@ -102,12 +103,12 @@ namespace UnityEngine
         // Ruch cial wedlug predkosci, potem wiadomosci o zetknieciach kolek (wyzwalacze i kolizje)
         static void KrokFizyki()
         {
-            foreach (Rigidbody2D cialo in Scena.Where(g => g.activeInHierarchy).SelectMany(g => g.m_komponenty.OfType<Rigidbody2D>()))
+            foreach (Rigidbody2D cialo in Aktywne<Rigidbody2D>())
             {
                 cialo.transform.position = cialo.transform.position + (Vector3)(cialo.velocity * Time.deltaTime);
             }
 
-            List<Collider2D> kolidery = Scena.Where(g => g.activeInHierarchy).SelectMany(g => g.m_komponenty.OfType<Collider2D>()).ToList();
+            List<Collider2D> kolidery = Aktywne<Collider2D>();
             HashSet<(Collider2D, Collider2D)> styki = new HashSet<(Collider2D, Collider2D)>();
             for (int i = 0; i < kolidery.Count; i++)
             {
