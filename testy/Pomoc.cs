@@ -17,6 +17,7 @@ public abstract class Pomoc : IDisposable
     {
         Application.persistentDataPath = m_folder;
         Silnik.Wyjscie = false;
+        Input.m_wcisniete.Clear();
     }
 
     public void Dispose() => Directory.Delete(m_folder, true);

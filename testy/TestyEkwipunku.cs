@@ -25,6 +25,10 @@ public class TestyEkwipunku : Pomoc
         Wpisz("@10,200 MouseDrag", "@500,500 Mouse0");
         Assert.Equal(0, Posiadane[1].m_id);
         Assert.Equal(1, Z<PodnoszonyPrzedimot>("Worek(Clone)").m_id);
+        Wpisz("@10,120 MouseDrag", "@500,500 Mouse0");
+        Assert.Equal(1, Ile("Worek(Clone)"));
+        Wpisz("@70,120 MouseDrag", "@10,350 MouseUp Mouse0");
+        Assert.Equal(7, Posiadane[3].m_id);
     }
 
     [Fact]
@@ -51,10 +55,12 @@ public class TestyEkwipunku : Pomoc
     [Fact]
     public void ZajetySlotOdsylaPrzedmiotNaMiejsce()
     {
-        Graj(d => { d.m_zalozonaBron = 1; d.m_slot3 = 1; });
+        Graj(d => { d.m_zalozonaBron = 1; d.m_slot1 = 7; d.m_slot3 = 1; });
         Wpisz("I", "@10,270 MouseDrag", "@90,40 MouseUp");
         Assert.Equal(1, Posiadane[2].m_id);
         Assert.Equal(0, Ekwipunek.m_listaZalozonychPrzedmiotow[1].m_id);
+        Wpisz("@10,40 MouseDrag", "@10,120 MouseUp");
+        Assert.Equal((7, 1), (Posiadane[0].m_id, Posiadane[2].m_id));
     }
 
     [Fact]

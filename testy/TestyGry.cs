@@ -79,7 +79,7 @@ public class TestyGry : Pomoc
     public void ZwojUTDajePredkoscIAtakNaSwojCzasZaMane()
     {
         Graj(d => d.m_zalozonaUmiejetnosc = 6);
-        Wpisz("Space");
+        Wpisz("Space", "");
         Statystyki statystyki = Z<Statystyki>("Gracz");
         Assert.Equal((20, 20), (statystyki.m_predkosc, statystyki.m_predkoscAtaku));
         Assert.InRange(Z<Mana>("Gracz").m_iloscMany, 10f, 10.1f);
@@ -91,7 +91,7 @@ public class TestyGry : Pomoc
     public void ZwojBezDosycManyNicNieRobi()
     {
         Graj(d => { d.m_zalozonaUmiejetnosc = 5; d.m_iloscMany = 30; });
-        Wpisz("Space");
+        Wpisz("Space", "");
         Assert.Equal(10, Z<Statystyki>("Gracz").m_predkosc);
         Assert.InRange(Z<Mana>("Gracz").m_iloscMany, 30f, 30.1f);
     }
@@ -147,9 +147,13 @@ public class TestyGry : Pomoc
         Assert.Equal(110f, poziom.m_wymaganyEXP, 3);
         Assert.Equal("Level up!", Z<TextMesh>("Napis(Clone)").text);
         Wpisz("x2");
-        Assert.Contains("TekstZdrowia: 200/200", Ekran);
-        Assert.Contains("TekstMany: 100/100", Ekran);
+        Assert.Contains("TekstZdrowia: 266/266", Ekran);
+        Assert.Contains("TekstMany: 133/133", Ekran);
         Assert.Contains("TekstPoziomu: 2", Ekran);
+        poziom.m_iloscEXP = 110;
+        Wpisz("x2");
+        Assert.Contains("TekstZdrowia: 355/355", Ekran);
+        Assert.Contains("TekstMany: 177/177", Ekran);
     }
 
     [Fact]
@@ -179,6 +183,7 @@ public class TestyGry : Pomoc
         Assert.Contains("OpisSmierci: killed by: Slime", Ekran);
         Assert.Contains("IkonaKlasy: 1.00 IkonyKlasy/Samurai", Ekran);
         Assert.Null(GameObject.Find("CanvasHUD"));
+        Wpisz("x60");
         Assert.Equal(e_clasa.Brak, Zapis.m_klasa);
     }
 

@@ -50,6 +50,9 @@ public class TestyMenu : Pomoc
         Wpisz("klik ButtonGraj", "klik ButtonPostac1", "x50");
         Assert.Equal(e_clasa.Czarodzej, Z<PlayerController>("Gracz").m_klasa);
         Assert.Equal(e_clasa.Czarodzej, Zapis.m_klasa);
+
+        Graj(d => d.m_klasa = e_clasa.Ryba);
+        Assert.Equal(e_clasa.Ryba, Z<PlayerController>("Gracz").m_klasa);
     }
 
     [Fact]
@@ -64,7 +67,7 @@ public class TestyMenu : Pomoc
         Gospodarz.ZaladujScene(0);
         Wpisz("klik ButtonGraj");
         Assert.Contains("OpisPostaci: Player, 1, Samurai", Ekran);
-        Wpisz("klik ButtonKlasaCzarodziej");
+        Wpisz("klik UsunPostac", "klik ButtonPostac1", "klik ButtonKlasaCzarodziej");
         Assert.Equal(e_clasa.Czarodzej, Z<PlayerController>("Gracz").m_klasa);
     }
 

@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System.Runtime.Serialization.Formatters.Binary;
+using System.Formats.Nrbf;
 using System.IO;
 using System;
 
@@ -70,13 +71,13 @@ public class MenuGlowne : MonoBehaviour
         {
             FileStream plik = File.Open(Application.persistentDataPath +
                             "/pixelmaniaOpcje.data", FileMode.Open);
-            BinaryFormatter binary = new BinaryFormatter();
-            DaneOpcje dane = (DaneOpcje)binary.Deserialize(plik);
+            // odczyt samych pol DaneOpcje z pliku BinaryFormattera, bez tworzenia obiektow z pliku
+            ClassRecord dane = NrbfDecoder.DecodeClassRecord(plik);
             plik.Close();
-            m_sliderGlosnoscGracza.value = dane.m_glosnoscGracza;
-            m_sliderGlosnoscPrzeciwnika.value = dane.m_glosnoscPPrzeciwnikow;
-            m_sliderGlosnoscPowiadomien.value = dane.m_glosnoscPowiadomien;
-            m_sliderGlosnoscInnchObiektow.value = dane.m_glosnoscInnychObiektow;
+            m_sliderGlosnoscGracza.value = dane.GetSingle("m_glosnoscGracza");
+            m_sliderGlosnoscPrzeciwnika.value = dane.GetSingle("m_glosnoscPPrzeciwnikow");
+            m_sliderGlosnoscPowiadomien.value = dane.GetSingle("m_glosnoscPowiadomien");
+            m_sliderGlosnoscInnchObiektow.value = dane.GetSingle("m_glosnoscInnychObiektow");
         }
         else
         {

@@ -33,6 +33,7 @@ public class PlayerController : MonoBehaviour
     public AudioClip m_muzykaBaza;
     public AudioClip m_muzykaWalka;
     float m_timerBuffScroll;
+    bool m_wcisnietaSpacja;
     void Start()
     {
         m_komunikat = GameObject.Find("TextKomunikat");
@@ -54,6 +55,12 @@ public class PlayerController : MonoBehaviour
         if(m_zdrowieGracza.m_zdrowie > 0 && m_czasDoStrzalu > 0)
         {
             m_czasDoStrzalu -= Time.deltaTime;
+        }
+
+        // wcisniecie spacji zapamietane do najblizszego kroku fizyki
+        if (Input.GetKeyDown(KeyCode.Space))
+        {
+            m_wcisnietaSpacja = true;
         }
 
         if(m_timerBuffScroll > 0)
@@ -161,7 +168,7 @@ public class PlayerController : MonoBehaviour
             }
 
             // sprawdza czy gracz ma za³o¿on¹ umiejêtnoœæ i jeœli tak to odblokowuje jej uzycie
-            if (Input.GetKeyDown(KeyCode.Space) &&  m_ekwipunek.m_listaZalozonychPrzedmiotow[1].m_id != 0)
+            if (m_wcisnietaSpacja &&  m_ekwipunek.m_listaZalozonychPrzedmiotow[1].m_id != 0)
             {
                 switch (m_ekwipunek.m_listaZalozonychPrzedmiotow[1].m_typUmiejetnosc)
                 {
@@ -258,6 +265,7 @@ public class PlayerController : MonoBehaviour
             m_anim.SetBool("MoveLeft", false);
             m_anim.SetBool("MoveRight", false);
         }
+        m_wcisnietaSpacja = false;
     }
 
     // sprawdzanie czy gracz opuœci³ poprzednie collidery

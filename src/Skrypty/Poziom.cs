@@ -47,8 +47,10 @@ public class Poziom : MonoBehaviour
             m_iloscEXP -= m_wymaganyEXP;
             m_wymaganyEXP += m_wymaganyEXP * 0.1f;
             //ywiêkszenie statystyk przy awansie na wy¿szy poziom
-            m_zdrowieGracza.m_zdrowie = m_zdrowieGracza.m_podstawoweMaxZdrowie + (m_zdrowieGracza.m_podstawoweMaxZdrowie / 3);
-            m_mana.m_iloscMaksymalnaMany = m_mana.m_podstawowaIloscMaksymalnaMany + (m_mana.m_podstawowaIloscMaksymalnaMany / 3);
+            m_zdrowieGracza.m_maxZdrowie += m_zdrowieGracza.m_podstawoweMaxZdrowie / 3;
+            m_zdrowieGracza.m_podstawoweMaxZdrowie = m_zdrowieGracza.m_podstawoweMaxZdrowie + (m_zdrowieGracza.m_podstawoweMaxZdrowie / 3);
+            m_mana.m_iloscMaksymalnaMany += m_mana.m_podstawowaIloscMaksymalnaMany / 3;
+            m_mana.m_podstawowaIloscMaksymalnaMany = m_mana.m_podstawowaIloscMaksymalnaMany + (m_mana.m_podstawowaIloscMaksymalnaMany / 3);
             m_mana.m_iloscMany = m_mana.m_iloscMaksymalnaMany;
             m_zdrowieGracza.m_zdrowie = m_zdrowieGracza.m_maxZdrowie;
         }

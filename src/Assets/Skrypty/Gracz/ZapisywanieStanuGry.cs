@@ -128,6 +128,10 @@ public class ZapisywanieStanuGry : MonoBehaviour
             m_gracz.GetComponent<Poziom>().m_wymaganyEXP = dane.m_wymaganaIloscEXP;
 
             m_gracz.GetComponent<PlayerController>().m_nazwaGracza = dane.m_nazwaGracza;
+            if (dane.m_klasa != e_clasa.Brak) //Nowa postac ma jeszcze klase sceny
+            {
+                m_gracz.GetComponent<PlayerController>().m_klasa = dane.m_klasa;
+            }
 
             m_gracz.GetComponent<Ekwipunek>().m_iloscSmoczychMonet = dane.m_smoczeMonety;
 

@@ -55,7 +55,7 @@ public class ZdrowieGracza : MonoBehaviour
         {
             m_timerZapis -= Time.deltaTime;
         }
-        if (m_timerZapis <= 0)
+        if (m_timerZapis <= 0 && !m_canvasRIP.activeSelf) //Po smierci zostaje zresetowany zapis
         {
             m_zapis.Zapisz();
             m_timerZapis = m_czasAutoZapisu;

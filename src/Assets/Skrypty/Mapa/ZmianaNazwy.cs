@@ -24,7 +24,7 @@ public class ZmianaNazwy : MonoBehaviour
 
     void OnTriggerStay2D(Collider2D collision)
     {
-        if (collision.tag == "ZmianaNazwy" && Input.GetKeyDown(KeyCode.E))
+        if (collision.tag == "ZmianaNazwy" && Input.GetKey(KeyCode.E))
         {
             m_zmienianieNazwy = true;
             m_canvasZmianaNazwy.SetActive(true);

@@ -217,10 +217,11 @@ public class Ekwipunek : MonoBehaviour
                 }
             }
 
-            if(m_pokazacEkwipunek && pole.Contains(Event.current.mousePosition) && Event.current.type == EventType.MouseDrag && !m_czyPrzeciaganyPrzedmiot) {
+            if(m_pokazacEkwipunek && pole.Contains(Event.current.mousePosition) && Event.current.type == EventType.MouseDrag && !m_czyPrzeciaganyPrzedmiot && m_listaZalozonychPrzedmiotow[slot].m_id != 0) {
                 m_przeciaganyPrzedmiot = m_listaZalozonychPrzedmiotow[slot];
                 m_listaZalozonychPrzedmiotow[slot] = new Przedmiot();
                 m_czyPrzeciaganyPrzedmiot = true;
+                m_popredniSlot = -1; // przedmiot z paska nie ma slotu w ekwipunku
             }
             slot++;
         }
@@ -247,7 +248,7 @@ public class Ekwipunek : MonoBehaviour
                     m_listaPosiadanychPrzedmiotow[slot] = new Przedmiot();
                 }
 
-                if(pole.Contains(Event.current.mousePosition) && Event.current.type == EventType.MouseDrag && !m_czyPrzeciaganyPrzedmiot) {
+                if(pole.Contains(Event.current.mousePosition) && Event.current.type == EventType.MouseDrag && !m_czyPrzeciaganyPrzedmiot && m_listaPosiadanychPrzedmiotow[slot].m_id != 0) {
                     m_przeciaganyPrzedmiot = m_listaPosiadanychPrzedmiotow[slot];
                     m_listaPosiadanychPrzedmiotow[slot] = new Przedmiot();
                     m_czyPrzeciaganyPrzedmiot = true;
@@ -259,7 +260,7 @@ public class Ekwipunek : MonoBehaviour
                     m_czyPrzeciaganyPrzedmiot = false;
                 }
 
-                if(pole.Contains(Event.current.mousePosition) && Event.current.type == EventType.MouseUp && m_listaPosiadanychPrzedmiotow[slot].m_id > 0 && m_czyPrzeciaganyPrzedmiot) {
+                if(pole.Contains(Event.current.mousePosition) && Event.current.type == EventType.MouseUp && m_listaPosiadanychPrzedmiotow[slot].m_id > 0 && m_czyPrzeciaganyPrzedmiot && m_popredniSlot >= 0) {
                     m_listaPosiadanychPrzedmiotow[m_popredniSlot] = m_listaPosiadanychPrzedmiotow[slot];
                     m_listaPosiadanychPrzedmiotow[slot] = m_przeciaganyPrzedmiot;
                     m_czyPrzeciaganyPrzedmiot = false;
@@ -271,11 +272,6 @@ public class Ekwipunek : MonoBehaviour
 
                 if(pole.Contains(Event.current.mousePosition)) {
                     m_czyMyszkaJestWEkwipunku = true;
-                }
-
-                if(!m_czyMyszkaJestWEkwipunku && !m_czyMyszkaJestWPaskuZalozonychPrzedmiotow && Input.GetMouseButtonUp(0) && m_czyPrzeciaganyPrzedmiot) {
-                    WyrzucPrzedmiot(m_przeciaganyPrzedmiot.m_id);
-                    m_czyPrzeciaganyPrzedmiot = false;
                 }
 
                 if(pole.Contains(Event.current.mousePosition) && m_listaPosiadanychPrzedmiotow[slot].m_id != 0) {
@@ -290,6 +286,11 @@ public class Ekwipunek : MonoBehaviour
                 }
                 slot++;
             }
+        }
+
+        if(!m_czyMyszkaJestWEkwipunku && !m_czyMyszkaJestWPaskuZalozonychPrzedmiotow && Input.GetMouseButtonUp(0) && m_czyPrzeciaganyPrzedmiot) {
+            WyrzucPrzedmiot(m_przeciaganyPrzedmiot.m_id);
+            m_czyPrzeciaganyPrzedmiot = false;
         }
     }
 
