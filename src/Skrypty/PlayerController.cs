@@ -48,7 +48,7 @@ public class PlayerController : MonoBehaviour
 
     void Update()
     {
-        if(m_klasa == 0)
+        if(m_klasa == e_clasa.Brak)
         {
             m_klasa = e_clasa.Samurai;
         }
