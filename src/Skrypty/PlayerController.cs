@@ -142,7 +142,7 @@ public class PlayerController : MonoBehaviour
                 bDir.Normalize();
 
                 // stworzenie i dodanie komponentów do obiektu pocisku
-                GameObject bullet = Instantiate(m_atak.m_atakPrefab, transform.position + (Vector3)bDir * 0.5f, Quaternion.identity) as GameObject;
+                GameObject bullet = Instantiate(m_atak.m_atakPrefab, transform.position + (Vector3)bDir * 0.5f, Quaternion.identity);
                 bullet.AddComponent<Rigidbody2D>();
                 bullet.AddComponent<Pocisk>();
                 Pocisk pocisk = bullet.GetComponent<Pocisk>();

@@ -33,7 +33,7 @@ public class Poziom : MonoBehaviour
         {
             // stworzenie i wy³wietlenie napisu o zwiêkszeniu poziomu
             m_poziom++;
-            GameObject poziomNapis = Instantiate(m_prefabNapis, transform.position + new Vector3(0, 0.5f, 0), Quaternion.identity) as GameObject;
+            GameObject poziomNapis = Instantiate(m_prefabNapis, transform.position + new Vector3(0, 0.5f, 0), Quaternion.identity);
             poziomNapis.AddComponent<Rigidbody2D>();
             Rigidbody2D rb = poziomNapis.GetComponent<Rigidbody2D>();
             Transform t = poziomNapis.GetComponent<Transform>();
