@@ -84,7 +84,7 @@ public class ZdrowiePrzeciwnika : MonoBehaviour
 
                     if(i_szansaNaPortal == 1)
                     {
-                        GameObject i_portal = Instantiate(m_portal, transform.position, Quaternion.identity);
+                        Instantiate(m_portal, transform.position, Quaternion.identity);
                     }
                 }
                     
